@@ -1,0 +1,13 @@
+using NorraBex;
+using SlvzEncryption;
+
+namespace FlashCards.SLVZ.Services
+{
+    public partial class GetWords
+    {
+        public GetWords()
+        {
+
+        }
+    }
+}
