@@ -6,7 +6,7 @@ using Microsoft.JSInterop;
 
 namespace FlashCards
 {
-    public class _Imports : ComponentBase
+    public partial class _Imports : object
     {
 
         [Inject]

@@ -1,4 +1,4 @@
-using FlashCards.SLVZ.Z.RouteLayout;
+using static FlashCards.SLVZ.Z.RouteLayout;
 
 namespace FlashCards.SLVZ.Models
 {

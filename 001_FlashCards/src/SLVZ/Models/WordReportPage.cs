@@ -1,5 +1,5 @@
 using FlashCards.SLVZ.Models;
-using FlashCards.SLVZ.Z.RouteLayout;
+using static FlashCards.SLVZ.Z.RouteLayout;
 
 namespace FlashCards.SLVZ.Models
 {

@@ -1,5 +1,5 @@
 using FlashCards.SLVZ.Models.RecordModel;
-using FlashCards.SLVZ.Z.RouteLayout;
+using static FlashCards.SLVZ.Z.RouteLayout;
 using System.Threading;
 
 namespace FlashCards.SLVZ.Models

@@ -73,9 +73,9 @@ namespace FlashCards.SLVZ.Services
                 using (BinaryWriter bw = new BinaryWriter(fs))
                 {
                     bw.Write("SLVZ");
-                    var date = SlvzDate.GetDateNow(SlvzDate.DateType.Persian, SlvzDate.Language.Persian);
+                    var date = FentefenDate.GetDateNow(FentefenDate.DateType.IR, FentefenDate.Language.Pr);
                     bw.Write(cryption.PlainTextToCipherText($"{date.DayName} {int.Parse(date.Year) - 1180}/{date.Month}/{date.Day}", ApplicationSetting.ApplicationKey));
-                    date = SlvzDate.GetDateNow(SlvzDate.DateType.English, SlvzDate.Language.English);
+                    date = FentefenDate.GetDateNow(FentefenDate.DateType.AD, FentefenDate.Language.En);
                     bw.Write(cryption.PlainTextToCipherText($"{date.DayName} {date.Year}/{date.Month}/{date.Day}", ApplicationSetting.ApplicationKey));
                     if (Item.Grade.Count() > 0)
                     {

@@ -1,6 +1,6 @@
 using FlashCards.SLVZ.Models;
 using Microsoft.Maui.Storage;
-using static FlashCards.SLVZ.Models.RecordModel;
+using FlashCards.SLVZ.Models.RecordModel;
 using static FlashCards.SLVZ.Models.RecordModel.RecordType;
 
 namespace FlashCards.SLVZ.Services
@@ -245,7 +245,10 @@ namespace FlashCards.SLVZ.Services
 
         public static List<OutputModel> GetFinalRecords(int Lesson)
         {
-            return null;
+            var records = GetWordRecords(RecordType.Type.Translation, Lesson);
+            records.AddRange(GetWordRecords(RecordType.Type.Dictation, Lesson));
+            records.AddRange(GetWordRecords(RecordType.Type.MultiChoices, Lesson));
+            return records;
         }
     }
 }

@@ -1,7 +1,7 @@
 using FlashCards.SLVZ.Models;
 using Microsoft.Maui.Storage;
 using System.IO;
-using static FlashCards.SLVZ.Models.ReminderModel;
+using FlashCards.SLVZ.Models.ReminderModel;
 
 namespace FlashCards.SLVZ.Services
 {

@@ -5,12 +5,12 @@
  * re-enter the component through InvokeAsync.
  */
 using System.Threading;
-using FlashCards.FENTEFEN.Models;
-using FlashCards.FENTEFEN.Z;
+using FlashCards.SLVZ.Models;
+using FlashCards.SLVZ.Z;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 
-namespace FlashCards.FENTEFEN.Views.Welcome
+namespace FlashCards.SLVZ.Views.Welcome
 {
     public partial class Welcome : ComponentBase
     {

@@ -29,7 +29,7 @@ namespace FlashCards.SLVZ.Views.Background
         {
             System.Threading.Thread novachokh = new System.Threading.Thread(async () =>
             {
-                if (Z.RouteLayout.Router.AppSetting.ApplicationTheme == ApplicationSetting.Theme.White)
+                if (Z.RouteLayout.Router.AppSetting.ApplicationTheme == ApplicationSetting.Theme.Light)
                 {
                     LightLayoutClass = "show-animation";
                 }
@@ -59,7 +59,7 @@ namespace FlashCards.SLVZ.Views.Background
 
         private async void ApplicationSetting_ThemeChanged(object sender, Models.ApplicationSetting.Theme e)
         {
-            if (e == ApplicationSetting.Theme.White)
+            if (e == ApplicationSetting.Theme.Light)
             {
                 LightLayoutClass = "show-animation";
                 DarkLayoutClass = "hide-animation";

@@ -7,7 +7,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
-using SLVZ;
 using FlashCards.SLVZ.Models;
 using Microsoft.Maui.Controls;
 

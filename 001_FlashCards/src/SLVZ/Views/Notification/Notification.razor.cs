@@ -8,7 +8,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.JSInterop;
 using FlashCards.SLVZ.Models;
 using Microsoft.Maui.ApplicationModel;
-using FlashCards.SLVZ.Class;
 
 namespace FlashCards.SLVZ.Views.Notification;
 

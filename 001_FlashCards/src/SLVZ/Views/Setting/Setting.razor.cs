@@ -12,7 +12,6 @@ using Microsoft.JSInterop;
 
 using FlashCards.SLVZ;
 using FlashCards.SLVZ.Z;
-using FlashCards.SLVZ.Helper;
 using FlashCards.SLVZ.Models;
 
 using Microsoft.AspNetCore.Components;

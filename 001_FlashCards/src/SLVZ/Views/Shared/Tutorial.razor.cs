@@ -1,5 +1,5 @@
 using FlashCards.SLVZ.Models;
-using FlashCards.SLVZ.Z.RouteLayout;
+using static FlashCards.SLVZ.Z.RouteLayout;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;

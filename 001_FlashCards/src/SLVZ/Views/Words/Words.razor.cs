@@ -384,9 +384,9 @@ namespace FlashCards.SLVZ.Views.Words
                     else
                     {
                         Model.Grade.GradeType = GradeItem.Type.Word;
-                        var DateModel = SlvzDate.GetDateNow(SlvzDate.DateType.Persian, SlvzDate.Language.Persian);
+                        var DateModel = FentefenDate.GetDateNow(FentefenDate.DateType.IR, FentefenDate.Language.Pr);
                         Model.Grade.PersianDate = DateModel.DayName + " " + (int.Parse(DateModel.Year) - 1180) + "/" + DateModel.Month + "/" + DateModel.Day + " " + DateTime.Now.ToString("HH:mm");
-                        DateModel = SlvzDate.GetDateNow(SlvzDate.DateType.English, SlvzDate.Language.English);
+                        DateModel = FentefenDate.GetDateNow(FentefenDate.DateType.AD, FentefenDate.Language.En);
                         Model.Grade.EnglishDate = DateModel.DayName + " " + DateModel.Year + "/" + DateModel.Month + "/" + DateModel.Day + " " + DateTime.Now.ToString("HH:mm");
 
                         Services.LessonService.SetData(Services.LessonService.GetData(Model.LessonNumber), true, Model.Grade);
