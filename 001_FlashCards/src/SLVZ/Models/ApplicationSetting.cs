@@ -44,6 +44,10 @@ namespace FlashCards.SLVZ.Models
         public bool IsFirstTime { get; set; }
         public string LastWhatsNewCheck { get; set; }
         public string ApplicationVersion { get; } = "1.0.4";
+        /// <summary>
+        /// The update server's address of the latest version
+        /// </summary>
+        public string UpdateUrl { get; } = Preferences.Get(nameof(UpdateUrl), "https://updates.example/api/android/version/flashcards");
 
         public ApplicationSetting()
         {

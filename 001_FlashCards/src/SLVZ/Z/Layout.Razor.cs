@@ -156,7 +156,7 @@ namespace FlashCards.SLVZ.Z
                     try
                     {
                         System.Net.Http.HttpClient hc = new System.Net.Http.HttpClient();
-                        Version = await hc.GetStringAsync("https://updates.example/api/android/version/flashcards");
+                        Version = await hc.GetStringAsync(AppSetting.UpdateUrl);
                         if (!string.IsNullOrEmpty(Version))
                         {
                             // This is a plain string comparison: any response that differs from
