@@ -380,6 +380,7 @@ namespace FlashCards.SLVZ.Views.Words
                     if (Model.IsFirstTime)
                     {
                         Services.LessonService.SetData(new LessonListItem() { LessonNumber = Model.LessonNumber }, false);
+                        Model.Grade.TotalWords = Model.words.Count();
                     }
                     else
                     {
