@@ -1,5 +1,5 @@
 /*
- * An empty component with an injected JavaScript runtime; it renders nothing.
+ * The code half of _Imports.razor, with an injected JavaScript runtime; it renders nothing.
  */
 using Microsoft.AspNetCore.Components;
 using Microsoft.JSInterop;

@@ -52,6 +52,8 @@ namespace FlashCards.Tests
             cut.FindAll(selector)[index].PointerUp();
         }
 
+        private static void Tap(IRenderedComponent<Main> cut, string selector, int index = 0) => Hold(cut, selector, index, 0);
+
         private static void Press(IRenderedComponent<Main> cut, Action button) => cut.InvokeAsync(button).Wait();
 
         private static string WordCount(IRenderedComponent<Main> cut) => cut.Find(".div-words-body .div-header p").TextContent;
@@ -138,8 +140,7 @@ namespace FlashCards.Tests
             Press(cut, activity.OnBackPressed);
             Assert.True(activity.IsFinishing);
 
-            cut.FindAll(".div-item")[1].PointerDown();
-            cut.FindAll(".div-item")[1].PointerUp();
+            Tap(cut, ".div-item", 1);
             cut.WaitForAssertion(() => Assert.Equal("Lesson 2", cut.Find(".div-words-body h1").TextContent), Wait);
         }
 
@@ -148,8 +149,7 @@ namespace FlashCards.Tests
         {
             Returning();
             var cut = StartAtHome();
-            cut.Find(".div-item").PointerDown();
-            cut.Find(".div-item").PointerUp();
+            Tap(cut, ".div-item");
             cut.WaitForAssertion(() => Assert.Equal("1/20", WordCount(cut)), Wait);
             Assert.Equal("Got it", cut.Find(".lbl-knew").TextContent);
             Assert.Empty(cut.FindAll(".lbl-forgot"));
@@ -194,12 +194,10 @@ namespace FlashCards.Tests
         {
             Returning();
             var cut = StartAtHome();
-            cut.Find(".div-item").PointerDown();
-            cut.Find(".div-item").PointerUp();
+            Tap(cut, ".div-item");
             cut.WaitForAssertion(() => Assert.Equal("Afraid", cut.Find(".h1-main-word").TextContent), Wait);
 
-            cut.Find(".div-card").PointerDown();
-            cut.Find(".div-card").PointerUp();
+            Tap(cut, ".div-card");
             cut.WaitForAssertion(() => Assert.Equal("They feel fear when they are afraid", cut.Find(".reading").TextContent), Wait);
             WaitForPrinted("speech: The man was afraid of what he saw");
             int word = Printed.IndexOf("speech: Afraid"), explain = Printed.IndexOf("speech: They feel fear");
@@ -212,8 +210,7 @@ namespace FlashCards.Tests
         {
             Returning();
             var cut = StartAtHome();
-            cut.Find(".div-item").PointerDown();
-            cut.Find(".div-item").PointerUp();
+            Tap(cut, ".div-item");
             cut.WaitForAssertion(() => Assert.Equal("display:grid;", cut.Find(".div-tutorial").ParentElement.ParentElement.GetAttribute("style")), Wait);
 
             Press(cut, activity.OnBackPressed);
