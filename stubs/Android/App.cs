@@ -63,8 +63,7 @@ namespace Android.App
     {
         public string Id { get; }
         public string Name { get; }
-        public NotificationImportance Importance { get; }
-        public NotificationChannel(string id, string name, NotificationImportance importance) { Id = id; Name = name; Importance = importance; }
+        public NotificationChannel(string id, string name, NotificationImportance importance) { Id = id; Name = name; }
         public void SetSound(Android.Net.Uri sound, object audioAttributes) { }
         public void EnableVibration(bool vibration) { }
         public void EnableLights(bool lights) { }
@@ -96,7 +95,6 @@ namespace Android.App
 
     public class PendingIntent
     {
-        public Intent Intent { get; private set; }
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent { Intent = intent };
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent();
     }
 }

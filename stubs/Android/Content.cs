@@ -24,10 +24,9 @@ namespace Android.Content
         public const string ActionView = "android.intent.action.VIEW";
         public string Action { get; }
         public Net.Uri Data { get; private set; }
-        public Type Component { get; }
 
         public Intent(string action) { Action = action; }
-        public Intent(Context packageContext, Type type) { Component = type; }
+        public Intent(Context packageContext, Type type) { }
         public Intent SetData(Net.Uri data) { Data = data; return this; }
     }
 

@@ -20,14 +20,13 @@ namespace Android.App.Job
         public int Id { get; private set; }
         public ComponentName Service { get; private set; }
         public long IntervalMillis { get; private set; }
-        public bool IsPersisted { get; private set; }
 
         public class Builder
         {
             private readonly JobInfo info = new JobInfo();
             public Builder(int jobId, ComponentName jobService) { info.Id = jobId; info.Service = jobService; }
             public Builder SetRequiresCharging(bool requiresCharging) => this;
-            public Builder SetPersisted(bool isPersisted) { info.IsPersisted = isPersisted; return this; }
+            public Builder SetPersisted(bool isPersisted) => this;
             public Builder SetPeriodic(long intervalMillis) { info.IntervalMillis = intervalMillis; return this; }
             public JobInfo Build() => info;
         }
