@@ -89,10 +89,11 @@ namespace FlashCards.Tests
         {
             ReminderService.AppendRecord([
                 new ReminderModel.Model() { Word = "Afraid", Translate = "ترسیده", Lesson = 1, Date = DateTime.Now.AddHours(-7) },
-                new ReminderModel.Model() { Word = "Agree", Translate = "موافقت کردن", Lesson = 1, Date = DateTime.Now.AddHours(-1) }]);
+                new ReminderModel.Model() { Word = "Agree", Translate = "موافقت کردن", Lesson = 1, Date = DateTime.Now.AddHours(-1) },
+                new ReminderModel.Model() { Word = "Angel", Translate = "فرشته", Lesson = 1, Date = DateTime.Now.AddHours(-25) }]);
             ReminderService.AppendRecord([new ReminderModel.Model() { Word = "Bottom", Translate = "ته", Lesson = 2, Date = DateTime.Now.AddHours(-8) }]);
 
-            Assert.Equal(["Afraid", "Bottom"], ReminderService.GetDataToRemind().Select(x => x.Word).OrderBy(x => x));
+            Assert.Equal(["Afraid", "Angel", "Bottom"], ReminderService.GetDataToRemind().Select(x => x.Word).OrderBy(x => x));
             Assert.Empty(ReminderService.GetDataToRemind());
 
             // A new test of a lesson replaces that lesson's words

@@ -104,7 +104,7 @@ namespace FlashCards.SLVZ.Services
 
                 if (r.Count() > 0)
                 {
-                    if (r.Find(x => x.Snap.Hours >= 6) != null)
+                    if (r.Find(x => x.Snap.TotalHours >= 6) != null)
                     {
                         file = new FileStream(Path.Combine(FileSystem.AppDataDirectory, "Reminder.slvz"), FileMode.OpenOrCreate, FileAccess.ReadWrite);
                         file.SetLength(0);
@@ -113,7 +113,7 @@ namespace FlashCards.SLVZ.Services
                         {
                             //keep rows that have not reached 6 h
                             writer.WriteLine("Word\tLesson\tTranslate\tDate\tCounter");
-                            foreach (var row in r.FindAll(x => x.Snap.Hours < 6))
+                            foreach (var row in r.FindAll(x => x.Snap.TotalHours < 6))
                             {
                                 writer.WriteLine($"{row.Word}\t{row.Lesson.ToString()}\t{row.Translate}\t{row.Date.ToString("yyyy/MM/dd HH:mm")}\t{row.Counter}");
                             }
@@ -121,7 +121,7 @@ namespace FlashCards.SLVZ.Services
                         }
                         file.Close();
                         //return rows that are due for a reminder
-                        return r.FindAll(x => x.Snap.Hours >= 6);
+                        return r.FindAll(x => x.Snap.TotalHours >= 6);
                     }
                     return new List<Model>();
                 }
