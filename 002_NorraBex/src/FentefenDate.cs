@@ -419,17 +419,17 @@ namespace NorraBex
                 dateTime.Year = dataSplit[0];
                 dateTime.Month = dataSplit[1];
                 dateTime.Day = dataSplit[2];
-                var isPersiaLeap = IsPersiaLeapYear(int.Parse(dateTime.Year));
+                var isLeap = IsLeapYear(int.Parse(dateTime.Year) - 1581 + 1022);
                 if (int.Parse(dateTime.Month) >= 10)
                 {
-                    if (int.Parse(dateTime.Month) != 10 || int.Parse(dateTime.Day) > 10)
+                    if (int.Parse(dateTime.Month) != 10 || int.Parse(dateTime.Day) > (isLeap ? 11 : 10))
                     {
                         dateTime.Year = (int.Parse(dateTime.Year) + 1).ToString();
                     }
                 }
                 dateTime.Year = (int.Parse(dateTime.Year) - 1581 + 1022).ToString();
                 GetEnglishMonthNumber gtpmn = new();
-                gtpmn.MonthNumber(int.Parse(dateTime.Year), int.Parse(dateTime.Month), int.Parse(dateTime.Day), isPersiaLeap);
+                gtpmn.MonthNumber(int.Parse(dateTime.Year), int.Parse(dateTime.Month), int.Parse(dateTime.Day), isLeap);
                 dateTime.Month = gtpmn.Month;
                 dateTime.Day = gtpmn.Day;
                 var dayOfWeek = new DateTime(int.Parse(dateTime.Year), int.Parse(dateTime.Month), int.Parse(dateTime.Day)).DayOfWeek;

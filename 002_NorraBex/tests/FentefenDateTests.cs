@@ -36,6 +36,7 @@ namespace NorraBex.Tests
         [Theory]
         [InlineData("2583/01/01", "2024/03/20")]
         [InlineData("2583/06/31", "2024/09/21")]
+        [InlineData("2583/10/11", "2024/12/31")]
         [InlineData("2583/10/12", "2025/01/01")]
         [InlineData("2583/12/30", "2025/03/20")]
         [InlineData("2584/01/01", "2025/03/21")]
