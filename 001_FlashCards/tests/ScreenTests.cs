@@ -47,10 +47,13 @@ namespace FlashCards.Tests
 
         private static void Hold(IRenderedComponent<Main> cut, string selector, int index, int milliseconds)
         {
-            cut.FindAll(selector)[index].PointerDown();
+            Press(cut, () => cut.FindAll(selector)[index].PointerDown());
             Thread.Sleep(milliseconds);
-            cut.FindAll(selector)[index].PointerUp();
+            Press(cut, () => cut.FindAll(selector)[index].PointerUp());
         }
+
+        /// <summary>Finds and clicks on the renderer's thread, so no render of the app's own threads comes between</summary>
+        private static void Click(IRenderedComponent<Main> cut, Func<IElement> element) => Press(cut, () => element().Click());
 
         private static void Tap(IRenderedComponent<Main> cut, string selector, int index = 0) => Hold(cut, selector, index, 0);
 
@@ -96,17 +99,17 @@ namespace FlashCards.Tests
             var cut = ctx.Render<Main>();
             cut.Find(".sec-one");
             cut.WaitForElement(".sec-two", TimeSpan.FromSeconds(20));
-            cut.FindAll(".div-flag-item")[1].Click();
+            Click(cut, () => cut.FindAll(".div-flag-item")[1]);
             Assert.Equal("زبان خود را انتخاب کنید", cut.Find(".sec-two-p-title").TextContent);
             Assert.Contains("div-flag-item-actived", cut.FindAll(".div-flag-item")[1].ClassName);
             Assert.True(new ApplicationSetting().IsFirstTime);
 
-            cut.Find(".div-button > button").Click();
+            Click(cut, () => cut.Find(".div-button > button"));
             Assert.Equal("به فلش کارت خوش آمدید", cut.Find(".sec-three h1").TextContent);
             cut.WaitForElement(".sec-four", TimeSpan.FromSeconds(10));
-            cut.Find(".div-button > button").Click();
+            Click(cut, () => cut.Find(".div-button > button"));
             Assert.Equal("شروع کنیم", cut.Find(".div-button > button").TextContent);
-            cut.Find(".div-button > button").Click();
+            Click(cut, () => cut.Find(".div-button > button"));
 
             cut.WaitForElement(".div-home-body .div-item", Wait);
             Assert.Equal("درس 1", cut.Find(".h1-lesson-title").TextContent);
@@ -219,16 +222,16 @@ namespace FlashCards.Tests
 
             Press(cut, activity.OnBackPressed);
             Assert.Equal("display:grid;", ExitDialog(cut).GetAttribute("style"));
-            ExitDialog(cut).QuerySelector(".btn-no").Click();
+            Click(cut, () => ExitDialog(cut).QuerySelector(".btn-no"));
             Assert.Equal("display:none;", ExitDialog(cut).GetAttribute("style"));
             cut.Find(".div-card");
 
-            cut.FindAll(".div-words-body .div-header > div")[1].Click();
+            Click(cut, () => cut.FindAll(".div-words-body .div-header > div")[1]);
             Assert.Equal("display:grid;", cut.Find(".div-tutorial").ParentElement.ParentElement.GetAttribute("style"));
-            cut.Find(".div-tutorial").ParentElement.QuerySelector(".btn-yes").Click();
+            Click(cut, () => cut.Find(".div-tutorial").ParentElement.QuerySelector(".btn-yes"));
 
             Press(cut, activity.OnBackPressed);
-            ExitDialog(cut).QuerySelector(".btn-yes").Click();
+            Click(cut, () => ExitDialog(cut).QuerySelector(".btn-yes"));
             cut.WaitForElement(".div-home-body .div-item", Wait);
             Assert.False(activity.IsFinishing);
         }
@@ -264,21 +267,21 @@ namespace FlashCards.Tests
             // Background listens to theme changes once it has applied the saved theme
             cut.WaitForAssertion(() => Assert.Equal(2, ctx.JSInterop.Invocations.Count(x => x.Identifier == "SetTheme")), Wait);
             Thread.Sleep(300);
-            cut.FindAll(".div-header-button")[0].Click();
+            Click(cut, () => cut.FindAll(".div-header-button")[0]);
 
-            cut.FindAll(".div-flag-item")[1].Click();
+            Click(cut, () => cut.FindAll(".div-flag-item")[1]);
             Assert.Equal("تنظیمات", cut.Find(".div-setting-body h1").TextContent);
             Assert.Equal(ApplicationSetting.Language.Persian, new ApplicationSetting().ApplicationLanguage);
 
-            cut.FindAll(".div-flag-item")[3].Click();
+            Click(cut, () => cut.FindAll(".div-flag-item")[3]);
             Assert.Equal(ApplicationSetting.Theme.Dark, new ApplicationSetting().ApplicationTheme);
             Assert.Contains("div-flag-item-actived", cut.FindAll(".div-flag-item")[3].ClassName);
             cut.WaitForAssertion(() => Assert.Equal("dark", ctx.JSInterop.Invocations.Last(x => x.Identifier == "SetTheme").Arguments[0]), Wait);
             Assert.Equal(0, (int)activity.Window.DecorView.SystemUiVisibility);
             cut.WaitForAssertion(() => Assert.Equal("show-animation", cut.Find("img[src='Images/Theme/img_dark.jpg']").ClassName), Wait);
 
-            foreach (var button in cut.FindAll(".div-buttons .div-header-button"))
-                button.Click();
+            for (int i = 0; i < 3; i++)
+                Click(cut, () => cut.FindAll(".div-buttons .div-header-button")[i]);
             WaitForPrinted("share sheet: سلام دوست خوبم");
             Assert.Contains("browser: https://lumen-studio.example/", Printed);
             Assert.Contains("intent: android.intent.action.VIEW market://details?id=com.example.flashcards", Printed);
@@ -291,15 +294,15 @@ namespace FlashCards.Tests
             using var server = UpdateServer("1.0.5");
             var cut = StartAtHome();
             cut.WaitForAssertion(() => Assert.True(Router.IsNewVersionAvalible), Wait);
-            cut.FindAll(".div-header-button")[1].Click();
+            Click(cut, () => cut.FindAll(".div-header-button")[1]);
 
             cut.WaitForAssertion(() => Assert.Equal("Version 1.0.5 is avalible", cut.Find(".div-newversion p").TextContent), Wait);
             Assert.Equal("1.0.4", new ApplicationSetting().LastWhatsNewCheck);
-            cut.FindAll(".div-notification .div-button")[0].Click();
+            Click(cut, () => cut.FindAll(".div-notification .div-button")[0]);
             WaitForPrinted("browser: https://blogs.developer.example/blog/g5m");
 
             // A new version is still out, so the bell keeps its dot
-            cut.Find(".div-notification-body .div-header-en > div").Click();
+            Click(cut, () => cut.Find(".div-notification-body .div-header-en > div"));
             cut.WaitForElement(".div-home-body .div-item", Wait);
             Assert.Single(cut.FindAll(".div-header-button > div"));
         }
@@ -314,7 +317,7 @@ namespace FlashCards.Tests
             Assert.False(Router.IsNewVersionAvalible);
             Assert.Single(cut.FindAll(".div-header-button > div"));
 
-            cut.FindAll(".div-header-button")[1].Click();
+            Click(cut, () => cut.FindAll(".div-header-button")[1]);
             Assert.Empty(cut.FindAll(".div-newversion"));
             Press(cut, activity.OnBackPressed);
             cut.WaitForElement(".div-home-body .div-item", Wait);
