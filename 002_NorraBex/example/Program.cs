@@ -9,7 +9,7 @@ Console.WriteLine($"Today (AD): {todayAD.DayName} {todayAD.Year}/{todayAD.Month}
 Console.WriteLine($"Today (IR): {today.DayName} {today.Year}/{today.Month}/{today.Day} ({int.Parse(today.Year) - 1180}), {MonthName(int.Parse(today.Month), DateType.IR, Language.Pr)}, {SeasonName(int.Parse(today.Month), DateType.IR, Language.Pr)}");
 Console.WriteLine($"Event: {Event(today, DateType.IR, Language.Pr)}");
 
-string date = args.Length > 0 ? args[0] : DateTime.Now.ToString("yyyy/MM/dd");
+string date = args.Length > 0 ? args[0] : DateTime.Now.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
 var persia = GetDateFrom(date, ConvertType.FromEnglishToPersia, Language.En);
 Console.WriteLine($"{date} is {persia.DayName} {persia.Year}/{persia.Month}/{persia.Day} ({int.Parse(persia.Year) - 1180})");
 var back = GetDateFrom($"{persia.Year}/{persia.Month}/{persia.Day}", ConvertType.FromPersiaToEnglish, Language.En);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace NorraBex
 {
@@ -7,9 +8,9 @@ namespace NorraBex
     /// </summary>
     public class DateTimeModel
     {
-        public string Year { get; set; } = DateTime.Now.ToString("yyyy");
-        public string Month { get; set; } = DateTime.Now.ToString("MM");
-        public string Day { get; set; } = DateTime.Now.ToString("dd");
+        public string Year { get; set; } = DateTime.Now.ToString("yyyy", CultureInfo.InvariantCulture);
+        public string Month { get; set; } = DateTime.Now.ToString("MM", CultureInfo.InvariantCulture);
+        public string Day { get; set; } = DateTime.Now.ToString("dd", CultureInfo.InvariantCulture);
         public string DayName { get; set; } = DateTime.Now.DayOfWeek.ToString();
     }
 }

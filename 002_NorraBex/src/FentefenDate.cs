@@ -362,7 +362,7 @@ namespace NorraBex
         {
             if (dateType == DateType.IR)
             {
-                return GetDateFrom(DateTime.Now.ToString("yyyy/MM/dd"), ConvertType.FromEnglishToPersia, language);
+                return GetDateFrom(DateTime.Now.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture), ConvertType.FromEnglishToPersia, language);
             }
             else
             {
@@ -415,7 +415,7 @@ namespace NorraBex
             else
             {
                 DateTimeModel dateTime = new();
-                var dataSplit = date.Split('/');
+                var dataSplit = date.Split(new char[] { '/', '-' });
                 dateTime.Year = dataSplit[0];
                 dateTime.Month = dataSplit[1];
                 dateTime.Day = dataSplit[2];
@@ -1136,12 +1136,12 @@ namespace NorraBex
                                         }
                                     case "18":
                                         {
-                                            resualt = resualt + "روز سلامتی";
+                                            resualt = resualt + "Health day";
                                             break;
                                         }
                                     case "19":
                                         {
-                                            resualt = resualt + "Health day";
+                                            resualt = resualt + "Farvardingan celebration";
                                             break;
                                         }
                                     case "20":
@@ -1277,37 +1277,37 @@ namespace NorraBex
                                 {
                                     case "01":
                                         {
-                                            resualt = resualt + "جشن آب پاشونک، جشن آغاز تابستان";
+                                            resualt = resualt + "Ab Pashunak celebration, celebration of the start of summer";
                                             break;
                                         }
                                     case "06":
                                         {
-                                            resualt = resualt + "جشن نیلوفر";
+                                            resualt = resualt + "Niloofar celebration";
                                             break;
                                         }
                                     case "10":
                                         {
-                                            resualt = resualt + "روز صنعت و معدن";
+                                            resualt = resualt + "Industry and Mine Day";
                                             break;
                                         }
                                     case "13":
                                         {
-                                            resualt = resualt + "جشن تیرگان";
+                                            resualt = resualt + "Tirgan celebration";
                                             break;
                                         }
                                     case "14":
                                         {
-                                            resualt = resualt + "روز قلم";
+                                            resualt = resualt + "Pen Day";
                                             break;
                                         }
                                     case "15":
                                         {
-                                            resualt = resualt + "جشن خام خواری";
+                                            resualt = resualt + "Raw food celebration";
                                             break;
                                         }
                                     case "22":
                                         {
-                                            resualt = resualt + "روز بزرگداشت خوارزمی";
+                                            resualt = resualt + "Khwarizmi commemoration day";
                                             break;
                                         }
                                     default:
@@ -1324,37 +1324,37 @@ namespace NorraBex
                                 {
                                     case "07":
                                         {
-                                            resualt = resualt + "جشن مردادگان";
+                                            resualt = resualt + "Mordadgan celebration";
                                             break;
                                         }
                                     case "08":
                                         {
-                                            resualt = resualt + "روز شعر و ادبیات آیینی";
+                                            resualt = resualt + "Day of ritual poetry and literature";
                                             break;
                                         }
                                     case "09":
                                         {
-                                            resualt = resualt + "روز اهدای خون";
+                                            resualt = resualt + "Blood donation day";
                                             break;
                                         }
                                     case "10":
                                         {
-                                            resualt = resualt + "جشن چله تابستان";
+                                            resualt = resualt + "Chelleh of summer celebration";
                                             break;
                                         }
                                     case "15":
                                         {
-                                            resualt = resualt + "جشن میانه تابستان";
+                                            resualt = resualt + "Mid-Summer Festival";
                                             break;
                                         }
                                     case "17":
                                         {
-                                            resualt = resualt + "روز خبرنگار";
+                                            resualt = resualt + "Journalist's Day";
                                             break;
                                         }
                                     case "18":
                                         {
-                                            resualt = resualt + "جشن می‌خواره";
+                                            resualt = resualt + "Meykhareh celebration";
                                             break;
                                         }
                                     default:
@@ -1371,37 +1371,37 @@ namespace NorraBex
                                 {
                                     case "01":
                                         {
-                                            resualt = resualt + "زاد روز بزرگداشت ابوعلی سینا\nروز پزشک";
+                                            resualt = resualt + "Birthday of Abu Ali Sina\nPhysician's Day";
                                             break;
                                         }
                                     case "03":
                                         {
-                                            resualt = resualt + "جشن کشمین";
+                                            resualt = resualt + "Kashmin celebration";
                                             break;
                                         }
                                     case "04":
                                         {
-                                            resualt = resualt + "جشن شهریورگان\nزاد روز کوروش بزرگ";
+                                            resualt = resualt + "Shahrivargan celebration\nBirthday of Cyrus the Great";
                                             break;
                                         }
                                     case "05":
                                         {
-                                            resualt = resualt + "زادروز بزرگداشت زکریای رازی\nروز داروسازی";
+                                            resualt = resualt + "Birthday of Zakariya Razi\nPharmacy Day";
                                             break;
                                         }
                                     case "13":
                                         {
-                                            resualt = resualt + "روز بزرگداشت ابوریحان بیرونی";
+                                            resualt = resualt + "Abu Rayhan Biruni commemoration day";
                                             break;
                                         }
                                     case "27":
                                         {
-                                            resualt = resualt + "روز شعر و ادب فارسی";
+                                            resualt = resualt + "Day of Persian poetry and literature";
                                             break;
                                         }
                                     case "31":
                                         {
-                                            resualt = resualt + "جشن پایان تابستان";
+                                            resualt = resualt + "End of summer celebration";
                                             break;
                                         }
                                     default:
@@ -1418,57 +1418,57 @@ namespace NorraBex
                                 {
                                     case "01":
                                         {
-                                            resualt = resualt + "جشن میتراکانا، سان نو هخامنشی";
+                                            resualt = resualt + "Mitrakana celebration, Achaemenid new year";
                                             break;
                                         }
                                     case "04":
                                         {
-                                            resualt = resualt + "روز سرباز";
+                                            resualt = resualt + "Soldier's Day";
                                             break;
                                         }
                                     case "05":
                                         {
-                                            resualt = resualt + "روز گردشگری";
+                                            resualt = resualt + "Tourism Day";
                                             break;
                                         }
                                     case "07":
                                         {
-                                            resualt = resualt + "روز آتش‌نشانی و ایمنی";
+                                            resualt = resualt + "Firefighting and Safety Day";
                                             break;
                                         }
                                     case "08":
                                         {
-                                            resualt = resualt + "روز بزرگداشت شاعر بزرگ، مولانا";
+                                            resualt = resualt + "Commemoration day of the great poet, Molana";
                                             break;
                                         }
                                     case "14":
                                         {
-                                            resualt = resualt + "روز دامپزشک";
+                                            resualt = resualt + "Veterinarian's Day";
                                             break;
                                         }
                                     case "15":
                                         {
-                                            resualt = resualt + "روز روستا و عشایر";
+                                            resualt = resualt + "Day of villages and nomads";
                                             break;
                                         }
                                     case "16":
                                         {
-                                            resualt = resualt + "جشن مهرگان";
+                                            resualt = resualt + "Mehregan celebration";
                                             break;
                                         }
                                     case "20":
                                         {
-                                            resualt = resualt + "روز بزرگداشت خواجه حافظ شیرازی";
+                                            resualt = resualt + "Khajeh Hafez Shirazi commemoration day";
                                             break;
                                         }
                                     case "21":
                                         {
-                                            resualt = resualt + "جشن پیروزی کاوه و فریدون";
+                                            resualt = resualt + "Celebration of the victory of Kaveh and Fereydun";
                                             break;
                                         }
                                     case "26":
                                         {
-                                            resualt = resualt + "روز تربیت بدنی و ورزش";
+                                            resualt = resualt + "Physical Education and Sports Day";
                                             break;
                                         }
                                     default:
@@ -1485,17 +1485,17 @@ namespace NorraBex
                                 {
                                     case "07":
                                         {
-                                            resualt = resualt + "روز شاه شاهان، پدر ایران کوروش بزرگ";
+                                            resualt = resualt + "Day of the king of kings, the father of Iran, Cyrus the Great";
                                             break;
                                         }
                                     case "10":
                                         {
-                                            resualt = resualt + "جشن آبانگان";
+                                            resualt = resualt + "Abangan celebration";
                                             break;
                                         }
                                     case "24":
                                         {
-                                            resualt = resualt + "روز کتاب، کتابخوانی و کتابداری";
+                                            resualt = resualt + "Day of books, reading and librarianship";
                                             break;
                                         }
                                     default:
@@ -1512,22 +1512,22 @@ namespace NorraBex
                                 {
                                     case "07":
                                         {
-                                            resualt = resualt + "روز نیروی دریایی";
+                                            resualt = resualt + "Navy Day";
                                             break;
                                         }
                                     case "09":
                                         {
-                                            resualt = resualt + "جشن آذرگان";
+                                            resualt = resualt + "Azargan celebration";
                                             break;
                                         }
                                     case "16":
                                         {
-                                            resualt = resualt + "روز دانشجو";
+                                            resualt = resualt + "Student Day";
                                             break;
                                         }
                                     case "30":
                                         {
-                                            resualt = resualt + "شب یلدا";
+                                            resualt = resualt + "Yalda night";
                                             break;
                                         }
                                     default:
@@ -1544,37 +1544,37 @@ namespace NorraBex
                                 {
                                     case "01":
                                         {
-                                            resualt = resualt + "نخستین جشن دیگان";
+                                            resualt = resualt + "The first Deygan celebration";
                                             break;
                                         }
                                     case "04":
                                         {
-                                            resualt = resualt + "روز بزرگداشت رودکی";
+                                            resualt = resualt + "Rudaki commemoration day";
                                             break;
                                         }
                                     case "05":
                                         {
-                                            resualt = resualt + "روز درگذشت زرتشت، پیامبر زرتشتیان";
+                                            resualt = resualt + "Day of the passing of Zarathustra, prophet of the Zoroastrians";
                                             break;
                                         }
                                     case "08":
                                         {
-                                            resualt = resualt + "دومین جشن دیگان";
+                                            resualt = resualt + "The second Deygan celebration";
                                             break;
                                         }
                                     case "14":
                                         {
-                                            resualt = resualt + "جشن گیاه‌خواری";
+                                            resualt = resualt + "Vegetarian celebration";
                                             break;
                                         }
                                     case "15":
                                         {
-                                            resualt = resualt + "سومین جشن دیگان";
+                                            resualt = resualt + "The third Deygan celebration";
                                             break;
                                         }
                                     case "20":
                                         {
-                                            resualt = resualt + "قتل میرزا تقی خان امیرکبیر";
+                                            resualt = resualt + "The murder of Mirza Taghi Khan Amir Kabir";
                                             break;
                                         }
                                     default:
@@ -1591,32 +1591,32 @@ namespace NorraBex
                                 {
                                     case "01":
                                         {
-                                            resualt = resualt + "زادروز حکیم ابوالقاسم فردوسی";
+                                            resualt = resualt + "Birthday of Hakim Abulqasem Ferdowsi";
                                             break;
                                         }
                                     case "02":
                                         {
-                                            resualt = resualt + "جشن بهمنگان";
+                                            resualt = resualt + "Bahmangan celebration";
                                             break;
                                         }
                                     case "04":
                                         {
-                                            resualt = resualt + "آغاز پادشاهی کوروش بزرگ";
+                                            resualt = resualt + "The beginning of the reign of Cyrus the Great";
                                             break;
                                         }
                                     case "05":
                                         {
-                                            resualt = resualt + "جشن نوسَره";
+                                            resualt = resualt + "Nosareh celebration";
                                             break;
                                         }
                                     case "06":
                                         {
-                                            resualt = resualt + "روز آواها و نواهای ایرانی";
+                                            resualt = resualt + "Day of Iranian voices and melodies";
                                             break;
                                         }
                                     case "15":
                                         {
-                                            resualt = resualt + "جشن میانه زمستان";
+                                            resualt = resualt + "Mid-Winter Festival";
                                             break;
                                         }
                                     default:
@@ -1633,37 +1633,37 @@ namespace NorraBex
                                 {
                                     case "01":
                                         {
-                                            resualt = resualt + "جشن اسفندی";
+                                            resualt = resualt + "Esfandi celebration";
                                             break;
                                         }
                                     case "05":
                                         {
-                                            resualt = resualt + "روز بزرگداشت خواجه نصیرالدین طوسی\nروز مهندس\nجشن اسفندگان";
+                                            resualt = resualt + "Khajeh Nasir al-Din Tusi commemoration day\nEngineer's Day\nEsfandegan celebration";
                                             break;
                                         }
                                     case "14":
                                         {
-                                            resualt = resualt + "روز نیکوکاری";
+                                            resualt = resualt + "Charity Day";
                                             break;
                                         }
                                     case "15":
                                         {
-                                            resualt = resualt + "روز درختکاری";
+                                            resualt = resualt + "Tree Planting Day";
                                             break;
                                         }
                                     case "21":
                                         {
-                                            resualt = resualt + "روز بزرگداشت نظامی گنجوی";
+                                            resualt = resualt + "Nezami Ganjavi commemoration day";
                                             break;
                                         }
                                     case "25":
                                         {
-                                            resualt = resualt + "روز بزرگداشت پروین اعتصامی\nسالگرد پایان سرایش شاهنامه فردوسی";
+                                            resualt = resualt + "Parvin Etesami commemoration day\nAnniversary of the completion of Ferdowsi's Shahnameh";
                                             break;
                                         }
                                     case "29":
                                         {
-                                            resualt = resualt + "روز ملی شدن صنعت نفت ایران";
+                                            resualt = resualt + "Day of the nationalization of Iran's oil industry";
                                             break;
                                         }
                                     default:
@@ -1678,11 +1678,11 @@ namespace NorraBex
                                     {
                                         if (resualt.Length > 0)
                                         {
-                                            resualt += "\nچهارشنبه سوری";
+                                            resualt += "\nChaharshanbe Suri";
                                         }
                                         else
                                         {
-                                            resualt = "چهارشنبه سوری";
+                                            resualt = "Chaharshanbe Suri";
                                         }
                                     }
                                 }
@@ -1719,6 +1719,10 @@ namespace NorraBex
         /// <returns>Bool</returns>
         public static bool IsLeapYear(int year)
         {
+            if (year % 100 == 0 && year % 400 != 0)
+            {
+                return false;
+            }
             while (year >= 4)
             {
                 year %= 4;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using NorraBex;
 using Xunit;
 using static NorraBex.FentefenDate;
@@ -17,7 +18,25 @@ namespace NorraBex.Tests
             var ir = GetDateNow(DateType.IR, Language.En);
             var back = GetDateFrom($"{ir.Year}/{ir.Month}/{ir.Day}", ConvertType.FromPersiaToEnglish);
             Assert.Equal(DateTime.Now.ToString("MM/dd"), $"{back.Month}/{back.Day}");
+
+            // The same on a machine whose culture writes dates with another separator or calendar
+            var culture = CultureInfo.CurrentCulture;
+            try
+            {
+                foreach (var name in new[] { "de-DE", "fa-IR" })
+                {
+                    CultureInfo.CurrentCulture = new CultureInfo(name);
+                    Assert.Equal($"{ir.Year}/{ir.Month}/{ir.Day}", Text(GetDateNow(DateType.IR, Language.En)));
+                    Assert.Equal($"{ad.Year}/{ad.Month}/{ad.Day}", Text(GetDateNow(DateType.AD)));
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
+
+        private static string Text(DateTimeModel model) => $"{model.Year}/{model.Month}/{model.Day}";
 
         [Theory]
         [InlineData("2024/03/19", "2582/12/29", "Tuesday")]
@@ -40,6 +59,7 @@ namespace NorraBex.Tests
         [InlineData("2583/10/12", "2025/01/01")]
         [InlineData("2583/12/30", "2025/03/20")]
         [InlineData("2584/01/01", "2025/03/21")]
+        [InlineData("2583-10-12", "2025/01/01")]
         public void PersiaToGregorian(string persia, string date)
         {
             var model = GetDateFrom(persia, ConvertType.FromPersiaToEnglish, Language.Pr);
@@ -79,6 +99,9 @@ namespace NorraBex.Tests
             // The Tuesday before the year's end is Chaharshanbe Suri: 2025/03/18 is 2583/12/28
             Assert.Contains("چهارشنبه سوری", Event(new DateTimeModel { Year = "2583", Month = "12", Day = "28" }, DateType.IR, Language.Pr));
             Assert.Equal("", Event(new DateTimeModel { Year = "2583", Month = "01", Day = "01" }, DateType.AD, Language.Pr));
+            // In English, in every month of the year
+            Assert.Equal("Yalda night", Event(new DateTimeModel { Year = "2583", Month = "09", Day = "30" }, DateType.IR, Language.En));
+            Assert.Equal("Chaharshanbe Suri", Event(new DateTimeModel { Year = "2583", Month = "12", Day = "28" }, DateType.IR, Language.En));
         }
     }
 }
