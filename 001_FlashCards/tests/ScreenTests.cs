@@ -285,6 +285,18 @@ namespace FlashCards.Tests
             WaitForPrinted("share sheet: سلام دوست خوبم");
             Assert.Contains("browser: https://lumen-studio.example/", Printed);
             Assert.Contains("intent: android.intent.action.VIEW market://details?id=com.example.flashcards", Printed);
+
+            // On a device with no store app, rate opens the store's page in the browser
+            Android.Device.Apps.Remove("market");
+            try
+            {
+                Click(cut, () => cut.FindAll(".div-buttons .div-header-button")[1]);
+                WaitForPrinted("browser: https://play.google.com/store/apps/details?id=com.example.flashcards");
+            }
+            finally
+            {
+                Android.Device.Apps.Add("market");
+            }
         }
 
         [Fact]

@@ -127,6 +127,15 @@ namespace FlashCards.Tests
         }
 
         [Fact]
+        public void EveryCardTeachesItsOwnWord()
+        {
+            var words = Enumerable.Range(1, 25).SelectMany(GetWords.GetList).ToList();
+            Assert.Equal(500, words.DistinctBy(x => x.Explain).Count());
+            Assert.Equal(500, words.DistinctBy(x => x.Example).Count());
+            Assert.Contains(GetWords.GetList(16), x => x.MainWord == "Theater");
+        }
+
+        [Fact]
         public void BackgroundJobRemindsAnAbsentUserWhileTheActivityIsPaused()
         {
             var system = new Instrumentation();
@@ -141,6 +150,8 @@ namespace FlashCards.Tests
 
             system.CallActivityOnPause(activity);
             WaitForPrinted("[Reminder] This word need to be reminded: \n📌\tAfraid = ترسیده");
+            // The work is done when OnStartJob returns: the job holds no wake lock
+            WaitForPrinted("job: FlashCards.SLVZ.Services.AIJob finished");
             Assert.Contains("[FlashCardChannel] Hello my gorgeous friend: It has been a while", Printed);
             Assert.Equal(NotificationLogModel.Type.Missing, Assert.Single(new NotificationService().GetRecords(NotificationLogModel.Type.Missing)).NtifiType);
 

@@ -45,8 +45,13 @@ namespace Android.App
             Device.Finished?.Invoke();
         }
 
-        /// <summary>The device opens the intent.</summary>
-        public void StartActivity(Intent intent) => Device.Print("intent", $"{intent.Action} {intent.Data}");
+        /// <summary>The device opens the intent, or throws when no app on it opens that kind of address.</summary>
+        public void StartActivity(Intent intent)
+        {
+            if (intent.Data != null && !Device.Apps.Contains(intent.Data.Scheme))
+                throw new ActivityNotFoundException($"No Activity found to handle {intent.Data}");
+            Device.Print("intent", $"{intent.Action} {intent.Data}");
+        }
     }
 
     /// <summary>What the system uses to drive an activity's lifecycle.</summary>

@@ -30,6 +30,11 @@ namespace Android.Content
         public Intent SetData(Net.Uri data) { Data = data; return this; }
     }
 
+    public class ActivityNotFoundException : Exception
+    {
+        public ActivityNotFoundException(string message) : base(message) { }
+    }
+
     public class ComponentName
     {
         public Java.Lang.Class Class { get; }

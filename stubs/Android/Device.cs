@@ -17,6 +17,9 @@ namespace Android
         /// <summary>Called when an activity finishes.</summary>
         public static Action Finished;
 
+        /// <summary>The kinds of address that an app on the device opens (the store app opens market: links).</summary>
+        public static readonly HashSet<string> Apps = new() { "market", "http", "https" };
+
         public static void Print(string part, string text) => Console.WriteLine($"[device] {part}: {text}");
 
         /// <summary>Plugs the device's implementations into MAUI Essentials, on the given data folder.</summary>

@@ -1,5 +1,5 @@
 // Stand-in of Android.App.Job: the job scheduler creates the scheduled JobService and runs its
-// OnStartJob at once and then every period, until CancelAll.
+// OnStartJob at once and then every period, until CancelAll, and prints whether the job says it is done.
 using Android.Content;
 
 namespace Android.App.Job
@@ -48,7 +48,8 @@ namespace Android.App.Job
                 Jobs[job.Id] = new Timer(_ =>
                 {
                     Device.Print("job", $"{job.Service.ClassName} started");
-                    service.OnStartJob(parameters);
+                    // true: the work goes on elsewhere, and the job holds its wake lock until JobFinished
+                    Device.Print("job", service.OnStartJob(parameters) ? $"{job.Service.ClassName} runs on, holding its wake lock" : $"{job.Service.ClassName} finished");
                 }, null, 0, job.IntervalMillis);
             }
             return ResultSuccess;

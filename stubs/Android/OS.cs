@@ -55,6 +55,7 @@ namespace Android.Net
         private readonly string text;
         private Uri(string text) { this.text = text; }
         public static Uri Parse(string uriString) => new Uri(uriString);
+        public string Scheme => text.Split(':')[0];
         public override string ToString() => text;
     }
 }

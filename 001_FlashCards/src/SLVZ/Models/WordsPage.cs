@@ -28,9 +28,10 @@ namespace FlashCards.SLVZ.Models
         {
             var thread = new Thread(()=>
             {
-                Models = Services.RecordService.GetFinalRecords(LessonNumber);
-                if (Models != null)
-                Models.RemoveAll(x => x.WordType!=RecordType.Type.Translation);
+                var records = Services.RecordService.GetFinalRecords(LessonNumber);
+                if (records != null)
+                records.RemoveAll(x => x.WordType!=RecordType.Type.Translation);
+                Models = records;
             });
             thread.Start();
         }
@@ -84,7 +85,7 @@ namespace FlashCards.SLVZ.Models
         {
             get
             {
-                if (TextsVisibility == VisibilityClass.Show)
+                if (CardVisibility == VisibilityClass.Show)
                 {
                     return "card-show";
                 }

@@ -109,7 +109,7 @@ namespace FlashCards.SLVZ.Services
 
 
 
-            return true;
+            return false;
         }
 
         public override bool OnStopJob(JobParameters? @params)

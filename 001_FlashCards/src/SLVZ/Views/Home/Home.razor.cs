@@ -54,7 +54,8 @@ namespace FlashCards.SLVZ.Views.Home
 
 				for (int i = 1; i <= lastLesson; i++)
 				{
-					Page.Lessons.Add(LessonService.GetData(i));
+					var lesson = LessonService.GetData(i);
+					await InvokeAsync(() => Page.Lessons.Add(lesson));
 				}
 
 				await InvokeAsync(StateHasChanged);

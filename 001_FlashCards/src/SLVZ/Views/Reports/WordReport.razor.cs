@@ -190,8 +190,9 @@ public partial class WordReport
                         }
                     }
 
-                    // A row is appended only after all three of its columns are filled.
-                    Model.Detail.Add(layoutModel);
+                    // A row is appended only after all three of its columns are filled, on the
+                    // renderer's thread, so that no render is enumerating Detail meanwhile.
+                    await InvokeAsync(() => Model.Detail.Add(layoutModel));
                 }
             }
 

@@ -126,8 +126,9 @@ namespace FlashCards.SLVZ.Views.Setting
 			Intent i = new Intent(Intent.ActionView);
 			i.SetData(Android.Net.Uri.Parse("market://details?id=com.example.flashcards"));
 		    // Started through the static MainActivity.mainActivity, because the component holds no
-		    // Android context of its own.
-		    MainActivity.mainActivity.StartActivity(i);
+		    // Android context of its own. With no app for market: links, the listing opens in the browser.
+		    try { MainActivity.mainActivity.StartActivity(i); }
+		    catch (ActivityNotFoundException) { _ = Browser.OpenAsync("https://play.google.com/store/apps/details?id=com.example.flashcards"); }
 		}
 		
 		private async void WebSiteClicked()

@@ -21,6 +21,7 @@ namespace FlashCards.SLVZ.Views.Shared
             alert.StateHasChanged();
             if (alert.IsShowing == false)
             {
+                alert.IsShowing = true;
                 alert.TimerTick();
             }
         }
@@ -29,20 +30,25 @@ namespace FlashCards.SLVZ.Views.Shared
         {
             Thread thread = new Thread(async () =>
             {
-                IsShowing = true;
                 while (timer >= 1)
                 {
                     Thread.Sleep(1000);
                     timer--;
                 }
                 await InvokeAsync(Hide);
-                IsShowing = false;
             });
             thread.Start();
         }
 
         void Hide()
         {
+            // Shown again after the countdown ended: count down once more
+            if (timer >= 1)
+            {
+                TimerTick();
+                return;
+            }
+            IsShowing = false;
             Display = "display:none;";
             StateHasChanged();
         }

@@ -51,7 +51,8 @@ namespace FlashCards.SLVZ.Views.Shared
             Hide();
             Intent intent = new Intent(Intent.ActionView);
             intent.SetData(Android.Net.Uri.Parse("market://details?id=com.example.flashcards"));
-            MainActivity.mainActivity.StartActivity(intent);
+            try { MainActivity.mainActivity.StartActivity(intent); }
+            catch (ActivityNotFoundException) { _ = Microsoft.Maui.ApplicationModel.Browser.OpenAsync("https://play.google.com/store/apps/details?id=com.example.flashcards"); }
         }
     }
 }

@@ -15,10 +15,14 @@ namespace FlashCards.SLVZ.Views.Shared
         }
         public void Show(string text)
         {
-            texts.Add(text);
-            if (IsRunning == false)
+            lock (texts)
             {
-                Qualavel();
+                texts.Add(text);
+                if (IsRunning == false)
+                {
+                    IsRunning = true;
+                    Qualavel();
+                }
             }
         }
         void Qualavel()
@@ -38,7 +42,7 @@ namespace FlashCards.SLVZ.Views.Shared
                         await InvokeAsync(StateHasChanged);
                         Thread.Sleep(100);
                     }
-                    texts.Remove(texts[0]);
+                    lock (texts) texts.Remove(texts[0]);
                     Thread.Sleep(5000);
                 }
                 textToShow = "";

@@ -54,8 +54,8 @@ namespace FlashCards.SLVZ.Views.Shared
             get
             {
                 return Router.AppSetting.ApplicationLanguage == Language.Persian ?
-                  "زمانی که معنی یک لغت رو فراموش کردید و نیاز داشتید که معنی اون رو ببینید کارت را به سمت چپ بکشید. این کار به معنی فراموش کردن معنی کلمه است" :
-                  "When you forget the meaning of a word and need to see its meaning, drag the card to the left. This means forgetting the meaning of the word";
+                  "زمانی که معنی یک لغت رو فراموش کردید و نیاز داشتید که معنی اون رو ببینید کارت را به سمت راست بکشید. این کار به معنی فراموش کردن معنی کلمه است" :
+                  "When you forget the meaning of a word and need to see its meaning, drag the card to the right. This means forgetting the meaning of the word";
             }
         }
         private string Txt4

@@ -125,12 +125,11 @@ namespace FlashCards.SLVZ.Views.Words
             builder.AddContent(29, Model.CurrentWord.MainWord);
             if (Model.Percent > 0)
             {
-                if (Model.Percent > 75 && Model.Percent <= 95)
+                if (Model.Percent > 95)
                 {
                     builder.AddMarkupContent(30, CheckIcon);
                 }
-
-                if (Model.Percent > 75 && Model.Percent <= 95)
+                else if (Model.Percent > 75 && Model.Percent <= 95)
                 {
                     builder.AddMarkupContent(31, ArrowIcon("#40FF0B"));
                 }
