@@ -1,5 +1,4 @@
 using System;
-using static NorraBex.FentefenDate;
 
 namespace NorraBex
 {

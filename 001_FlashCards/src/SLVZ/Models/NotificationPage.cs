@@ -1,4 +1,3 @@
-using FlashCards.SLVZ.Models;
 using static FlashCards.SLVZ.Z.RouteLayout;
 
 namespace FlashCards.SLVZ.Models

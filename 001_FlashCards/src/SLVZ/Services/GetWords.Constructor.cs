@@ -1,6 +1,3 @@
-using NorraBex;
-using SlvzEncryption;
-
 namespace FlashCards.SLVZ.Services
 {
     public partial class GetWords

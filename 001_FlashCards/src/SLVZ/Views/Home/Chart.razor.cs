@@ -4,11 +4,9 @@
  * its height, so every bar ends at the bottom.
  */
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using FlashCards.SLVZ.Models;
-using Microsoft.Maui.Controls;
 
 
 namespace FlashCards.SLVZ.Views.Home

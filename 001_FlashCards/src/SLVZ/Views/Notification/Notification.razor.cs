@@ -3,7 +3,6 @@
  * the device browser. Back, from the hardware button or the header arrow, returns home with lesson
  * 1.
  */
-using ApplicationSettingClass = FlashCards.SLVZ.Models.ApplicationSetting;
 using Microsoft.AspNetCore.Components;
 using Microsoft.JSInterop;
 using FlashCards.SLVZ.Models;

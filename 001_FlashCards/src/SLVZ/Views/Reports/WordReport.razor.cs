@@ -13,10 +13,7 @@ using FlashCards.SLVZ.Services;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
-using System.Runtime.ConstrainedExecution;
 using System.Threading;
-using System.Timers;
-using static System.Formats.Asn1.AsnWriter;
 namespace FlashCards.SLVZ.Views.Reports;
 
 public partial class WordReport

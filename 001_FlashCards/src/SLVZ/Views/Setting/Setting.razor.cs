@@ -10,7 +10,6 @@ using System;
 
 using Microsoft.JSInterop;
 
-using FlashCards.SLVZ;
 using FlashCards.SLVZ.Z;
 using FlashCards.SLVZ.Models;
 
@@ -18,28 +17,10 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 
-using SlvzEncryption;
-
-using Microsoft.Maui;
-using Microsoft.Maui.Accessibility;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.ApplicationModel.DataTransfer;
 
-using Microsoft.Maui.Controls;
-using Microsoft.Maui.Controls.Xaml;
-using Microsoft.Maui.Controls.StyleSheets;
-using Microsoft.Maui.Controls.Internals;
-
-using Microsoft.Maui.Graphics;
-using Microsoft.Maui.Graphics.Platform;
-
-using Microsoft.AspNetCore.Components.WebView;
-using Microsoft.AspNetCore.Components.WebView.Maui;
-
-using Microsoft.Maui.Storage;
-
 using Android.Content;
-using Android.Net;
 
 namespace FlashCards.SLVZ.Views.Setting
 {

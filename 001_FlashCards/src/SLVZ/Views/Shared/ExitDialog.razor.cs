@@ -1,7 +1,5 @@
 using FlashCards.SLVZ.Models;
 using static FlashCards.SLVZ.Z.RouteLayout;
-using NorraBex;
-using SlvzEncryption;
 
 namespace FlashCards.SLVZ.Views.Shared
 {

@@ -1,7 +1,5 @@
 using Android.Content;
 using FlashCards.SLVZ.Models;
-using NorraBex;
-using SlvzEncryption;
 
 namespace FlashCards.SLVZ.Views.Shared
 {
