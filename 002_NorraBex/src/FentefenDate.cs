@@ -405,10 +405,10 @@ namespace NorraBex
                     }
                 }
                 dateTime.Year = (int.Parse(dateTime.Year) - 1022 + 1581).ToString();
-                GetPersiaMonthNumber gtpmn = new();
-                gtpmn.MonthNumber(int.Parse(dateTime.Year), int.Parse(dateTime.Month), int.Parse(dateTime.Day), isLeap);
-                dateTime.Month = gtpmn.Month;
-                dateTime.Day = gtpmn.Day;
+                GetPersiaMonthNumber persiaMonthNumber = new();
+                persiaMonthNumber.MonthNumber(int.Parse(dateTime.Year), int.Parse(dateTime.Month), int.Parse(dateTime.Day), isLeap);
+                dateTime.Month = persiaMonthNumber.Month;
+                dateTime.Day = persiaMonthNumber.Day;
                 return dateTime;
             }
             else
@@ -427,10 +427,10 @@ namespace NorraBex
                     }
                 }
                 dateTime.Year = (int.Parse(dateTime.Year) - 1581 + 1022).ToString();
-                GetEnglishMonthNumber gtpmn = new();
-                gtpmn.MonthNumber(int.Parse(dateTime.Year), int.Parse(dateTime.Month), int.Parse(dateTime.Day), isLeap);
-                dateTime.Month = gtpmn.Month;
-                dateTime.Day = gtpmn.Day;
+                GetEnglishMonthNumber englishMonthNumber = new();
+                englishMonthNumber.MonthNumber(int.Parse(dateTime.Year), int.Parse(dateTime.Month), int.Parse(dateTime.Day), isLeap);
+                dateTime.Month = englishMonthNumber.Month;
+                dateTime.Day = englishMonthNumber.Day;
                 var dayOfWeek = new DateTime(int.Parse(dateTime.Year), int.Parse(dateTime.Month), int.Parse(dateTime.Day)).DayOfWeek;
                 dateTime.DayName = DayName(dayOfWeek.ToString(), language);
                 return dateTime;

@@ -32,39 +32,39 @@ namespace FlashCards.SLVZ.Services
                         {
                             if ((now - last.Date).Days > 5)
                             {
-                                string Test = "";
+                                string Title = "";
                                 string Message = "";
                                 if (model.ApplicationLanguage == ApplicationSetting.Language.Persian)
                                 {
-                                    Test = "سلام دوست خوبم";
+                                    Title = "سلام دوست خوبم";
                                     Message = "چند روزیه که نیستی\nحالت خوبه؟\nنمیخوای بیای چندتا لغت جدید یاد بگیری😁؟";
                                 }
                                 else
                                 {
-                                    Test = "Hello my gorgeous friend";
+                                    Title = "Hello my gorgeous friend";
                                     Message = "It has been a while\nAre you ok?\nDon't you want to come and learn some new words😁?";
                                 }
 
-                                Services.PushNotification.Push(Test, Message);
+                                Services.PushNotification.Push(Title, Message);
                                 new NotificationService().AppendRecord(new NotificationLogModel { Date = now, NtifiType = NotificationLogModel.Type.Missing });
                             }
                         }
                         else
                         {
-                            string Test = "";
+                            string Title = "";
                             string Message = "";
                             if (model.ApplicationLanguage == ApplicationSetting.Language.Persian)
                             {
-                                Test = "سلام دوست خوبم";
+                                Title = "سلام دوست خوبم";
                                 Message = "چند روزیه که نیستی\nحالت خوبه؟\nنمیخوای بیای چندتا لغت جدید یاد بگیری😁؟";
                             }
                             else
                             {
-                                Test = "Hello my gorgeous friend";
+                                Title = "Hello my gorgeous friend";
                                 Message = "It has been a while\nAre you ok?\nDon't you want to come and learn some new words😁?";
                             }
 
-                            Services.PushNotification.Push(Test, Message);
+                            Services.PushNotification.Push(Title, Message);
                             new NotificationService().AppendRecord(new NotificationLogModel { Date = now, NtifiType = NotificationLogModel.Type.Missing });
                         }
                     }
@@ -92,14 +92,14 @@ namespace FlashCards.SLVZ.Services
                         Message += $"\n📌\t{item.Word} = {item.Translate}";
                     }
 
-                    string Test = _reminders.Count() > 1 ? "These few words need to be reminded" : "This word need to be reminded";
+                    string Title = _reminders.Count() > 1 ? "These few words need to be reminded" : "This word need to be reminded";
 
                     if (model.ApplicationLanguage == ApplicationSetting.Language.Persian)
                     {
-                        Test = _reminders.Count() > 1 ? "این چندتا لغت نیاز به یاداوری داشتن" : "این لغت نیاز به یاداوری داشت";
+                        Title = _reminders.Count() > 1 ? "این چندتا لغت نیاز به یاداوری داشتن" : "این لغت نیاز به یاداوری داشت";
                     }
 
-                    PushNotification.Push(Test, "Reminder", Message);
+                    PushNotification.Push(Title, "Reminder", Message);
                 }
             }
             catch

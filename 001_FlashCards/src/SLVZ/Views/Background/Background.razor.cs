@@ -27,7 +27,7 @@ namespace FlashCards.SLVZ.Views.Background
         private string Transition = "transition:0;";
         protected override void OnInitialized()
         {
-            System.Threading.Thread novachokh = new System.Threading.Thread(async () =>
+            System.Threading.Thread thread = new System.Threading.Thread(async () =>
             {
                 if (Z.RouteLayout.Router.AppSetting.ApplicationTheme == ApplicationSetting.Theme.Light)
                 {
@@ -54,7 +54,7 @@ namespace FlashCards.SLVZ.Views.Background
                 await InvokeAsync(StateHasChanged);
             });
 
-            novachokh.Start();
+            thread.Start();
         }
 
         private async void ApplicationSetting_ThemeChanged(object sender, Models.ApplicationSetting.Theme e)

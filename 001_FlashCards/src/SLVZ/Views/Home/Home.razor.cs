@@ -36,7 +36,7 @@ namespace FlashCards.SLVZ.Views.Home
 
         protected override void OnInitialized()
         {
-            System.Threading.Thread novachokh = new System.Threading.Thread(async () =>
+            System.Threading.Thread thread = new System.Threading.Thread(async () =>
             {
                 System.Threading.Thread.Sleep(50);
 
@@ -68,7 +68,7 @@ namespace FlashCards.SLVZ.Views.Home
 
             });
 
-            novachokh.Start();
+            thread.Start();
         }
 
         [Inject]

@@ -21,11 +21,11 @@ namespace FlashCards.SLVZ.Views.Shared
                 if (IsRunning == false)
                 {
                     IsRunning = true;
-                    Qualavel();
+                    TypeOutTexts();
                 }
             }
         }
-        void Qualavel()
+        void TypeOutTexts()
         {
             Thread thread = new Thread(async () =>
             {

@@ -31,7 +31,7 @@ namespace FlashCards.SLVZ.Views.Shared
             }
         }
 
-        private string Txt1
+        private string RememberExplanation
         {
             get
             {
@@ -40,7 +40,7 @@ namespace FlashCards.SLVZ.Views.Shared
                     "When you understand a word or you knew the meaning of a word during the test, just swipe the card to the left. This means knowing or understanding a word";
             }
         }
-        private string Txt2
+        private string RememberLabel
         {
             get
             {
@@ -49,7 +49,7 @@ namespace FlashCards.SLVZ.Views.Shared
                    "I remember";
             }
         }
-        private string Txt3
+        private string ForgetExplanation
         {
             get
             {
@@ -58,7 +58,7 @@ namespace FlashCards.SLVZ.Views.Shared
                   "When you forget the meaning of a word and need to see its meaning, drag the card to the right. This means forgetting the meaning of the word";
             }
         }
-        private string Txt4
+        private string ForgetLabel
         {
             get
             {
@@ -67,7 +67,7 @@ namespace FlashCards.SLVZ.Views.Shared
                   "I forget";
             }
         }
-        private string Txt5
+        private string HoldExplanation
         {
             get
             {
@@ -76,7 +76,7 @@ namespace FlashCards.SLVZ.Views.Shared
                   "If you forgot the meaning of a word, just hold the card for 1.5 seconds and the meaning of the word will be shown to you.";
             }
         }
-        private string Txt6
+        private string TapExplanation
         {
             get
             {
@@ -131,7 +131,7 @@ namespace FlashCards.SLVZ.Views.Shared
             builder.AddAttribute(11, "style", FontFamily + " " + TextAlign);
             builder.AddAttribute(12, "class", "p-explaintion");
             builder.AddAttribute(13, Scope);
-            builder.AddContent(14, Txt1);
+            builder.AddContent(14, RememberExplanation);
             builder.CloseElement();
 
             builder.OpenElement(16, "div");
@@ -141,7 +141,7 @@ namespace FlashCards.SLVZ.Views.Shared
             builder.AddAttribute(20, "style", FontFamily);
             builder.AddAttribute(21, "class", "p-state1");
             builder.AddAttribute(22, Scope);
-            builder.AddContent(23, Txt2);
+            builder.AddContent(23, RememberLabel);
             builder.CloseElement();
             builder.AddMarkupContent(25,
                 "<div class=\"div-state1\" " + Scope + "><span style=\"width:70px;\" " + Scope + "></span>" +
@@ -156,7 +156,7 @@ namespace FlashCards.SLVZ.Views.Shared
             builder.AddAttribute(28, "style", FontFamily + " " + TextAlign);
             builder.AddAttribute(29, "class", "p-explaintion");
             builder.AddAttribute(30, Scope);
-            builder.AddContent(31, Txt3);
+            builder.AddContent(31, ForgetExplanation);
             builder.CloseElement();
 
             builder.OpenElement(33, "div");
@@ -166,7 +166,7 @@ namespace FlashCards.SLVZ.Views.Shared
             builder.AddAttribute(37, "style", FontFamily);
             builder.AddAttribute(38, "class", "p-state2");
             builder.AddAttribute(39, Scope);
-            builder.AddContent(40, Txt4);
+            builder.AddContent(40, ForgetLabel);
             builder.CloseElement();
             builder.AddMarkupContent(42,
                 "<div class=\"div-state2\" " + Scope + "><span style=\"width:70px;\" " + Scope + "></span>" +
@@ -181,7 +181,7 @@ namespace FlashCards.SLVZ.Views.Shared
             builder.AddAttribute(45, "style", FontFamily + " " + TextAlign);
             builder.AddAttribute(46, "class", "p-explaintion");
             builder.AddAttribute(47, Scope);
-            builder.AddContent(48, Txt6);
+            builder.AddContent(48, TapExplanation);
             builder.CloseElement();
 
             builder.AddMarkupContent(50,
@@ -196,7 +196,7 @@ namespace FlashCards.SLVZ.Views.Shared
             builder.AddAttribute(52, "style", FontFamily + " " + TextAlign);
             builder.AddAttribute(53, "class", "p-explaintion");
             builder.AddAttribute(54, Scope);
-            builder.AddContent(55, Txt5);
+            builder.AddContent(55, HoldExplanation);
             builder.CloseElement();
 
             builder.AddMarkupContent(57,

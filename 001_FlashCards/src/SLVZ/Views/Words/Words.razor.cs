@@ -363,7 +363,7 @@ namespace FlashCards.SLVZ.Views.Words
 
         private void SetModelToCurrentModel()
         {
-            System.Threading.Thread Thread = new System.Threading.Thread(async () =>
+            System.Threading.Thread thread = new System.Threading.Thread(async () =>
             {
                 if (Model.index == Model.words.Count - 1)
                 {
@@ -440,7 +440,7 @@ namespace FlashCards.SLVZ.Views.Words
                 await InvokeAsync(StateHasChanged);
             });
 
-            Thread.Start();
+            thread.Start();
         }
 
         private void OnPointerUp(int id)
@@ -484,7 +484,7 @@ namespace FlashCards.SLVZ.Views.Words
                 cts = new CancellationTokenSource();
             }
 
-            System.Threading.Thread Thread = new System.Threading.Thread(async () =>
+            System.Threading.Thread thread = new System.Threading.Thread(async () =>
             {
                 Model.IsSpeakerBusy = true;
 
@@ -561,7 +561,7 @@ namespace FlashCards.SLVZ.Views.Words
                 }
 
             });
-            Thread.Start();
+            thread.Start();
         }
 
         public void CancelSpeech()
