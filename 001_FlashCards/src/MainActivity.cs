@@ -76,14 +76,14 @@ public class MainActivity : MauiAppCompatActivity
         notificationChannelN.SetSound(null, null);
         notificationChannelN.EnableVibration(false);
         notificationChannelN.EnableLights(false);
-        if ((int)global::Android.OS.Build.VERSION.SdkInt >= 29) { notificationChannelN.SetAllowBubbles(true); };
+        if (global::Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Q) { notificationChannelN.SetAllowBubbles(true); }
         notificationChannelN.SetShowBadge(true);
 
         Android.App.NotificationChannel notificationChannel = new("FlashCardChannel", "Flashcard defualt channel", Android.App.NotificationImportance.Default); //Create A notification channel
         notificationChannel.SetSound(null, null);
         notificationChannel.EnableVibration(false);
         notificationChannel.EnableLights(false);
-        if ((int)global::Android.OS.Build.VERSION.SdkInt >= 29) { notificationChannel.SetAllowBubbles(true); };
+        if (global::Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Q) { notificationChannel.SetAllowBubbles(true); }
         notificationChannel.SetShowBadge(true);
 
         var notificationManager = (Android.App.NotificationManager)GetSystemService(Android.Content.Context.NotificationService); //Get Notification service

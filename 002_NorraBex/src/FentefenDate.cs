@@ -44,8 +44,7 @@ namespace NorraBex
                 if (language == Language.En)
                 {
                     var date = new DateTime(int.Parse(model.Year), int.Parse(model.Month), int.Parse(model.Day));
-                    string dayName = date.DayOfWeek.ToString();
-                    return dayName;
+                    return date.DayOfWeek.ToString();
                 }
                 else
                 {

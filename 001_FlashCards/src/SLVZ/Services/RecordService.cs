@@ -28,7 +28,7 @@ namespace FlashCards.SLVZ.Services
                 {
                     writer.WriteLine("Word\tLesson\tTranslate\tStatus\tRecordType");
                 }
-                writer.WriteLine($"{model.Word}\t{model.Lesson.ToString()}\t{model.Translate}\t{model.Status.ToString()}\t{RecordType.TypeAsString(model.WordType)}");
+                writer.WriteLine($"{model.Word}\t{model.Lesson}\t{model.Translate}\t{model.Status}\t{RecordType.TypeAsString(model.WordType)}");
                 writer.Close();
             }
             file.Close();
@@ -52,9 +52,9 @@ namespace FlashCards.SLVZ.Services
                         list.Add(new InputModel()
                         {
                             Word = row[0],
-                            Lesson = int.Parse(row[1].ToString()),
+                            Lesson = int.Parse(row[1]),
                             Translate = row[2],
-                            Status = row[3].ToLower() == "true" ? true : false,
+                            Status = row[3].ToLower() == "true",
                             WordType = RecordType.StringAsType(row[4])
                         }
 
@@ -141,7 +141,7 @@ namespace FlashCards.SLVZ.Services
                 writer.WriteLine("Word\tLesson\tTranslate\tPercent\tType\t" + DateTime.Now.ToString("yyyy/MM/dd"));
                 foreach (var row in Model)
                 {
-                    writer.WriteLine($"{row.Word}\t{row.Lesson.ToString()}\t{row.Translate}\t{row.Percent.ToString()}\t{RecordType.TypeAsString(row.WordType)}");
+                    writer.WriteLine($"{row.Word}\t{row.Lesson}\t{row.Translate}\t{row.Percent}\t{RecordType.TypeAsString(row.WordType)}");
                 }
                 writer.Close();
             }
@@ -198,9 +198,7 @@ namespace FlashCards.SLVZ.Services
                     reader.Close();
                     file.Close();
 
-                    DateTime ab = DateTime.Parse(HeaderRow[HeaderRow.Length-1]);
-                    var res = DateTime.Now - ab;
-                    if(res.Days >= 7)
+                    if((DateTime.Now - DateTime.Parse(HeaderRow[HeaderRow.Length-1])).Days >= 7)
                     {
                         return true;
                     }
@@ -224,7 +222,7 @@ namespace FlashCards.SLVZ.Services
                     Model.Add(new OutputModel()
                     {
                         Word = row[0],
-                        Lesson = int.Parse(row[1].ToString()),
+                        Lesson = int.Parse(row[1]),
                         Translate = row[2],
                         Percent = float.Parse(row[3]),
                         WordType = RecordType.StringAsType(row[4])

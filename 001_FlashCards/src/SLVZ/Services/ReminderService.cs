@@ -10,18 +10,8 @@ namespace FlashCards.SLVZ.Services
         public static void AppendRecord(List<Model> model)
         {
             FileStream? file;
-            bool isData = false;
             var getData = GetAllData();
-            if (File.Exists(Path.Combine(FileSystem.AppDataDirectory, "Reminder.slvz")))
-            {
-                file = new FileStream(Path.Combine(FileSystem.AppDataDirectory, "Reminder.slvz"), FileMode.Create, FileAccess.Write);
-                isData = true;
-            }
-            else
-            {
-                file = new FileStream(Path.Combine(FileSystem.AppDataDirectory, "Reminder.slvz"), FileMode.Create, FileAccess.Write);
-                isData = false;
-            }
+            file = new FileStream(Path.Combine(FileSystem.AppDataDirectory, "Reminder.slvz"), FileMode.Create, FileAccess.Write);
             if (getData.Count() > 0)
             {
                 getData.RemoveAll(x => x.Lesson == model[0].Lesson);
@@ -37,7 +27,7 @@ namespace FlashCards.SLVZ.Services
                 writer.WriteLine("Word\tLesson\tTranslate\tDate\tCounter");
                 foreach (var row in getData)
                 {
-                    writer.WriteLine($"{row.Word}\t{row.Lesson.ToString()}\t{row.Translate}\t{row.Date.ToString("yyyy/MM/dd HH:mm")}\t{row.Counter}");
+                    writer.WriteLine($"{row.Word}\t{row.Lesson}\t{row.Translate}\t{row.Date.ToString("yyyy/MM/dd HH:mm")}\t{row.Counter}");
                 }
                 writer.Close();
             }
@@ -60,10 +50,10 @@ namespace FlashCards.SLVZ.Services
                         r.Add(new Model()
                         {
                             Word = row[0],
-                            Lesson = int.Parse(row[1].ToString()),
+                            Lesson = int.Parse(row[1]),
                             Translate = row[2],
                             Date = DateTime.Parse(row[3]),
-                            Counter = int.Parse(row[4].ToString())
+                            Counter = int.Parse(row[4])
                         });
                     }
                     reader.Close();
@@ -92,10 +82,10 @@ namespace FlashCards.SLVZ.Services
                         r.Add(new Model()
                         {
                             Word = row[0],
-                            Lesson = int.Parse(row[1].ToString()),
+                            Lesson = int.Parse(row[1]),
                             Translate = row[2],
                             Date = DateTime.Parse(row[3]),
-                            Counter = int.Parse(row[4].ToString())
+                            Counter = int.Parse(row[4])
                         });
                     }
                     reader.Close();
@@ -115,7 +105,7 @@ namespace FlashCards.SLVZ.Services
                             writer.WriteLine("Word\tLesson\tTranslate\tDate\tCounter");
                             foreach (var row in r.FindAll(x => x.Snap.TotalHours < 6))
                             {
-                                writer.WriteLine($"{row.Word}\t{row.Lesson.ToString()}\t{row.Translate}\t{row.Date.ToString("yyyy/MM/dd HH:mm")}\t{row.Counter}");
+                                writer.WriteLine($"{row.Word}\t{row.Lesson}\t{row.Translate}\t{row.Date.ToString("yyyy/MM/dd HH:mm")}\t{row.Counter}");
                             }
                             writer.Close();
                         }

@@ -161,7 +161,7 @@ namespace FlashCards.SLVZ.Z
                         {
                             // This is a plain string comparison: any response that differs from
                             // the built-in version string sets the flag.
-                            if(Version!= "1.0.4")
+                            if(Version!= AppSetting.ApplicationVersion)
                             {
                                 IsNewVersionAvalible = true;
                             }

@@ -32,9 +32,9 @@ namespace FlashCards.SLVZ.Views.Home
                     Models.Add(new ChartModel()
                     {
                         Grade = 0,
-                        Height = $"height:1%;",
-                        Percent = $"0%",
-                        Top = $"top:{100}%;"
+                        Height = "height:1%;",
+                        Percent = "0%",
+                        Top = "top:100%;"
                     });
             else
                 foreach (var grade in Grades)

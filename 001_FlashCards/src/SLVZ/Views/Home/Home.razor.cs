@@ -30,7 +30,7 @@ namespace FlashCards.SLVZ.Views.Home
         {
             Z.RouteLayout.OnBackPressed = () =>
             {
-				((Android.App.Activity)MainActivity.mainActivity).Finish();
+				MainActivity.mainActivity.Finish();
             };
         }
 

@@ -62,7 +62,7 @@ public partial class WordReport
                     // Each answer adds 5 percent of bar width, so 4 correct answers give
                     // "width:20%;".
                     layoutModel.CurrectAnswarsWidthBar = "width:" + (item.CurrectAnswars * 5) + "%;";
-                    layoutModel.WrongAnswarsWidthBar = "width:" + (item.WrongAnswars * 5) + "%;"; ;
+                    layoutModel.WrongAnswarsWidthBar = "width:" + (item.WrongAnswars * 5) + "%;";
                     layoutModel.ForgotAnswarsWidthBar = "width:" + (item.ForgotAnswars * 5) + "%;";
                     layoutModel.PersianDate = item.PersianDate;
                     layoutModel.EnglishDate = item.EnglishDate;
