@@ -3,7 +3,7 @@ namespace Android.OS
 {
     public class Bundle { }
 
-    public enum BuildVersionCodes { P = 28, Q = 29, R = 30, Tiramisu = 33, UpsideDownCake = 34 }
+    public enum BuildVersionCodes { Q = 29, UpsideDownCake = 34 }
 
     public static class Build
     {
